@@ -835,6 +835,43 @@ public partial class Form_FileList : Form
         }
     }
 
+    private void DoUpdateItsCatalog(string catalogNumber)
+    {
+        if (this.lvDocList.SelectedIndices.Count > 0)
+        {
+            int index = this.lvDocList.SelectedIndices[0];
+            DOC_LISTITEM docItem = this.m_alDocList[index];
+            if (this.m_dp.UpdateDocCatalog(docItem.id, catalogNumber))
+            {
+                docItem.catalogNumber = catalogNumber;
+                this.m_alDocList[index] = docItem;
+                if (SEARCHTYPE.stCatalog == this.m_curSearchType)
+                {
+                    this.DisplayDocList();
+                }
+                this.lblStatus_SysMsg.Text = "文档目录修改完成。";
+            }
+            else
+            {
+                MessageBox.Show("文档修改目录失败！", OffiDoc_DataBox.MsgBox_Result, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+    }
+
+    private void cbxYear_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        if ((this.cbxYear.SelectedIndex >= 0) && (this.cbxMonth.SelectedIndex >= 0))
+        {
+            this.m_curSearchType = SEARCHTYPE.stDate;
+            this.m_timeParam.TimeMode = displayTimeMode.dtmThatMonth;
+            this.m_timeParam.nYear = Convert.ToInt32(this.cbxYear.SelectedItem);
+            this.m_timeParam.nMonth = this.cbxMonth.SelectedIndex;
+            string strTip = this.m_timeParam.nYear + "年" + this.cbxMonth.SelectedItem;
+            this._DispSearchMode("日期范围", (this.m_timeParam.nMonth == 0) ? strTip : (strTip + "月"));
+            this.DisplayDocList();
+        }
+    }
+
     private void OpenCatalogTree()
     {
         this.tsbtnSearchByCata.Checked = true;

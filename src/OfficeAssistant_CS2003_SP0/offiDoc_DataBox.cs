@@ -83,6 +83,13 @@ namespace syveZo
 
     /// <summary>
     /// SQL语句 格式字符串
+    /// 更新表 tbl_setting 中的用户设置
+    /// </summary>
+    public const string SQLF_UPDATE_TBL_SETTING =
+      "UPDATE tbl_setting SET orderbywhich={0},selword={1},selexcel={2},selppt={3},searchbywhich={4}";
+
+    /// <summary>
+    /// SQL语句 格式字符串
     /// </summary>
     public const string SQLF_SELECT_DOCCOUNT_FILTERED =
       @"SELECT COUNT(id) FROM tbl_doclist WHERE (1){0}";

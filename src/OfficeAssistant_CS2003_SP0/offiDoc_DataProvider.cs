@@ -939,6 +939,27 @@ namespace syveZo
       return true;
     }
 
+    /// <summary>
+    /// 保存用户设置
+    /// </summary>
+    /// <param name="nOrderBy">列表排序方式</param>
+    /// <param name="bSelWord">显示Word文档</param>
+    /// <param name="bSelExcel">显示Excel文档</param>
+    /// <param name="bSelPpt">显示Ppt文档</param>
+    /// <param name="nSearchBy">目录搜索构件方向</param>
+    /// <returns>保存操作结果</returns>
+    public bool SetUserSettings(int nOrderBy, bool bSelWord, bool bSelExcel, bool bSelPpt, int nSearchBy)
+    {
+      this.SysPrepare_TBL_SETTING();
+
+      string strSql = String.Format(
+        OffiDoc_DataBox.SQLF_UPDATE_TBL_SETTING,
+        nOrderBy, bSelWord ? 1 : 0, bSelExcel ? 1 : 0, bSelPpt ? 1 : 0, nSearchBy
+        );
+
+      return (this.SqlExecNonQuery(strSql) > 0) ? true : false;
+    }
+
     private void SysPrepare_TBL_SETTING()
     {
       //*
