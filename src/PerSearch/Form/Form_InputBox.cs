@@ -11,27 +11,7 @@ namespace syveZo
 	/// </summary>
 	public class Form_InputBox : System.Windows.Forms.Form
 	{
-		/// <summary>
-		/// 必需的设计器变量。
-		/// </summary>
-		private System.ComponentModel.Container components = null;
-
 		#region 窗体设计
-
-		/// <summary>
-		/// 清理所有正在使用的资源。
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if (components != null) 
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
-		}
 
 		private System.Windows.Forms.TextBox tbxInput;
 		private PinkieControls.ButtonXP btnOK;
