@@ -9,7 +9,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace OfficeAssistant.Tests
 {
-    /// <summary>One test a job (J1 to J21 but J20), each run as the program joins its parts.</summary>
+    /// <summary>One test a job (J1 to J21), each run as the program joins its parts.</summary>
     public class JobTests
     {
         public JobTests()
@@ -402,6 +402,17 @@ namespace OfficeAssistant.Tests
             Assert.Contains("Office文档管理员  v2.6", text);
             Assert.Contains("建立文档索引库", text);
             list.Close();
+        }
+
+        [Fact]
+        public void J20_Explorer_OpensTheFileManager_AndMinimisesTheWindow()
+        {
+            Seed("a.doc");
+            Form_FileList list = OpenList();
+            Fire(list, "tsbtnFileExplorer_Click");
+            // no window manager runs under Xvfb to iconify the window, and a shown window's state is asked of X: it is read once closed
+            list.Close();
+            Assert.Equal(FormWindowState.Minimized, list.WindowState);
         }
 
         [Fact]
