@@ -114,8 +114,9 @@ namespace syveZo
 
 		private static void AddFragment(StringBuilder sbDigest, StringBuilder sbRun)
 		{
-			if (sbRun.ToString().Trim().Length >= MinFragmentLength)
-				sbDigest.Append(sbRun.ToString().Trim()).Append("\r\n");
+			string tFragment = sbRun.ToString().Trim();
+			if (tFragment.Length >= MinFragmentLength)
+				sbDigest.Append(tFragment).Append("\r\n");
 			sbRun.Length = 0;
 		}
 	}
