@@ -626,7 +626,7 @@ public partial class Form_FileList : Form
             object fileName = setFileName;
             object missing = System.Reflection.Missing.Value;
             object readOnly = true;
-            switch (this.m_DefaultDocType)
+            switch (this.m_alDocList[index].docType == this.m_DefaultDocType ? this.m_DefaultDocType : -1)
             {
                 case 0:
                 {
@@ -720,7 +720,15 @@ public partial class Form_FileList : Form
         switch (deleteForm.ShowDeleteConfirmWindow(this.m_alDocList[index].name, this.m_alDocList[index].path))
         {
             case Form_Delete.DELETEINFO.diIndexAndFile:
-                File.Delete(path);
+                try
+                {
+                    File.Delete(path);
+                }
+                catch (Exception)
+                {
+                    this.lblStatus_SysMsg.Text = "磁盘文件删除失败。";
+                    return;
+                }
                 this.lblStatus_SysMsg.Text = "磁盘文件删除完成。";
                 break;
 

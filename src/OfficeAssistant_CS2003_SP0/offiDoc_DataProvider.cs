@@ -244,6 +244,7 @@ namespace syveZo
       this.m_pDbConn.Close();
 
       string DestFileName = String.Format(OffiDoc_DataBox.DatabaseSaveToFileNameFormat, System.DateTime.Now);
+      bool bResult = true;
 
       try
       {
@@ -251,11 +252,12 @@ namespace syveZo
       }
       catch (System.Exception)
       {
+        bResult = false;
       }
 
       this.ConnectTo();
 
-      return true;
+      return bResult;
     }
 
     /// <summary>
@@ -265,6 +267,7 @@ namespace syveZo
     public bool LoadFrom(string LoadFromFile)
     {
       this.m_pDbConn.Close();
+      bool bResult = true;
 
       try
       {
@@ -272,11 +275,12 @@ namespace syveZo
       }
       catch (System.Exception)
       {
+        bResult = false;
       }
 
       this.ConnectTo();
 
-      return true;
+      return bResult;
     }
 
     /// <summary>
@@ -610,7 +614,7 @@ namespace syveZo
         string strSql = String.Format(OffiDoc_DataBox.SQLF_UPDATE_DOC_LASTTIME_BY_DOCID, nDocId);
         this.SqlExecNonQuery(strSql);
 
-        return nResult; 
+        return nDocId; 
       }
 
       string strSql2 = String.Format(
@@ -753,6 +757,7 @@ namespace syveZo
       catch (Exception)
       {
         trans.Rollback();
+        return false;
       }
       
       return true;

@@ -91,6 +91,7 @@ namespace OfficeAssistant.Tests
             }, Answer(DialogResult.OK));
             list.Close();
             Assert.Equal("请先选择要搜索的文件夹。", said[1]);
+            Assert.Equal(0, Call(new Form_SearchDocOnDisk(), "SearchFolder", folder + "\0")); // a character no path may hold: passed over
             Assert.Contains("3 个文档", result);
             Dp.SetDocTypeFilter(true, true, true);
             Assert.Equal(new[] { "a.doc:0", "b.XLS:1", "c.ppt:2" },
@@ -204,6 +205,7 @@ namespace OfficeAssistant.Tests
         {
             Seed("open.doc");
             Seed("gone.doc");
+            Seed("sheet.xls", 1);
             File.Delete(Path.Combine(Docs, "gone.doc"));
             var word = new Word.Application();
             string opened = null;
@@ -216,6 +218,10 @@ namespace OfficeAssistant.Tests
             Select(list, "gone.doc");
             var said = Modal(() => Fire(list, "mmOpenThis_Click"), Answer(DialogResult.OK));
             Assert.Equal(new[] { "无法用Word打开该文件。" }, said);
+            Fire(list, "mi_DocType_Excel_Click");
+            Select(list, "sheet.xls");
+            Assert.Empty(Modal(() => Fire(list, "lvDocList_DoubleClick"))); // the shell opens it, not Word
+            Assert.Equal("open.doc", opened);
             list.Close();
         }
 
@@ -238,15 +244,18 @@ namespace OfficeAssistant.Tests
         public void J12_Delete_RecordOnly_RecordAndFile_OrCancel()
         {
             foreach (string name in new[] { "keep.doc", "index.doc", "both.doc" }) Seed(name);
+            Directory.CreateDirectory(Path.Combine(Docs, "locked.doc")); // access to it as a file is denied
+            Dp.CheckDoc2(Docs, "locked.doc", 0, DateTime.Now);
             Form_FileList list = OpenList();
             Get<RadioButton>(list, "rtb_Search_Date_Today").Checked = true;
-            foreach (var choice in new[] { Tuple.Create("keep.doc", "btnCancel"), Tuple.Create("index.doc", "btnIndexOnly"), Tuple.Create("both.doc", "btnIndexAndFile") })
+            foreach (var choice in new[] { Tuple.Create("keep.doc", "btnCancel"), Tuple.Create("index.doc", "btnIndexOnly"), Tuple.Create("both.doc", "btnIndexAndFile"), Tuple.Create("locked.doc", "btnIndexAndFile") })
             {
                 Select(list, choice.Item1);
                 Modal(() => Fire(list, "miDeleteDoc_Click"), f => Click(f, choice.Item2));
             }
-            Assert.Equal(new[] { "keep.doc" }, Names(list));
-            Assert.Equal(new[] { "keep.doc" }, Dp.GetDocList_Catalog("00").Select(d => d.name).ToArray());
+            Assert.Equal("磁盘文件删除失败。", Status(list, "lblStatus_SysMsg"));
+            Assert.Equal(new[] { "keep.doc", "locked.doc" }, Names(list));
+            Assert.Equal(new[] { "keep.doc", "locked.doc" }, Dp.GetDocList_Catalog("00").Select(d => d.name).OrderBy(n => n).ToArray());
             Assert.True(File.Exists(Path.Combine(Docs, "index.doc")));
             Assert.False(File.Exists(Path.Combine(Docs, "both.doc")));
             list.Close();
@@ -375,6 +384,17 @@ namespace OfficeAssistant.Tests
             Assert.Equal("还原成功！", said[1]);
             Assert.Equal(new[] { "saved.doc" }, Names(list));
             list.Close();
+
+            said = Modal(() => new Form_SaveLoad().ShowDialog(), f =>
+            {
+                Get<TextBox>(f, "tbxFolder").Text = Path.Combine(folder, "gone");
+                Click(f, "btnDoBackup");
+                Get<TextBox>(f, "tbxFile").Text = backup + ".gone";
+                Click(f, "btnDoRestore");
+                f.Close();
+            }, Answer(DialogResult.OK), Answer(DialogResult.OK));
+            Assert.Equal(new[] { "备份和还原", "备份出错！", "还原出错！" }, said);
+            Assert.Single(Dp.GetDocList_FuzzyName("saved.doc"));
         }
 
         [Fact]

@@ -27,12 +27,16 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void DeletingACatalog_MovesItsDocumentsToTheParent()
+        public void DeletingACatalog_MovesItsDocumentsToTheParent_OrNothingWhenItFails()
         {
             string parent = Dp.AddCatalog("00", "工作");
             string child = Dp.AddCatalog(parent, "项目");
             int id = Seed("filed.doc").id;
             Dp.UpdateDocCatalog(id, child);
+            Sql("CREATE TRIGGER kept BEFORE DELETE ON tbl_catalog BEGIN SELECT RAISE(ABORT, 'kept'); END");
+            try { Assert.False(Dp.DeleteCatalog(child, parent)); }
+            finally { Sql("DROP TRIGGER kept"); }
+            Assert.Equal(child, Dp.GetDocList_DocId(id)[0].catalogNumber);
             Assert.True(Dp.DeleteCatalog(child, parent));
             Assert.Equal(parent, Dp.GetDocList_DocId(id)[0].catalogNumber);
             Assert.Empty(Dp.GetSubCatalogs(parent));
@@ -64,7 +68,7 @@ namespace OfficeAssistant.Tests
             int id = Dp.CheckDoc(Docs, "it's.doc", 1);
             Assert.True(id > 0);
             Sql("UPDATE tbl_doclist SET lasttime='2001-01-01 10:00:00'");
-            Assert.Equal(0, Dp.CheckDoc(Docs, "it's.doc", 1));
+            Assert.Equal(id, Dp.CheckDoc(Docs, "it's.doc", 1));
             DOC_LISTITEM doc = Dp.GetDocList_DocId(id).Single();
             Assert.Equal(DateTime.Today, doc.lastTime.Date);
             Assert.Equal(1, doc.docType);

@@ -191,6 +191,9 @@ namespace syveZo
 			catch (IOException)
 			{
 			}
+			catch (ArgumentException)
+			{
+			}
 
 			return nCount;
 		}
