@@ -60,7 +60,7 @@ namespace syveZo
 			// 
 			// btnOK
 			// 
-			this.btnOK.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnOK.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnOK.DefaultScheme = true;
 			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Hint = "";

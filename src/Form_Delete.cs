@@ -45,7 +45,7 @@ namespace syveZo
 			// 
 			// btnIndexAndFile
 			// 
-			this.btnIndexAndFile.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnIndexAndFile.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnIndexAndFile.DefaultScheme = true;
 			this.btnIndexAndFile.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnIndexAndFile.Hint = "从索引库中删除记录，并删除磁盘上的文件";
@@ -59,7 +59,7 @@ namespace syveZo
 			// 
 			// btnIndexOnly
 			// 
-			this.btnIndexOnly.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnIndexOnly.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnIndexOnly.DefaultScheme = true;
 			this.btnIndexOnly.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnIndexOnly.Hint = "只从索引库中删除记录";
@@ -73,7 +73,7 @@ namespace syveZo
 			// 
 			// btnCancel
 			// 
-			this.btnCancel.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnCancel.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnCancel.DefaultScheme = true;
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.Hint = "";

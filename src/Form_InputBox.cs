@@ -38,7 +38,7 @@ namespace syveZo
 			// 
 			// btnOK
 			// 
-			this.btnOK.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnOK.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnOK.DefaultScheme = true;
 			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Hint = "";
@@ -51,7 +51,7 @@ namespace syveZo
 			// 
 			// btnCancel
 			// 
-			this.btnCancel.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnCancel.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnCancel.DefaultScheme = true;
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.Hint = "";

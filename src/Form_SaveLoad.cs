@@ -86,7 +86,7 @@ namespace syveZo
 			// 
 			// btnDoBackup
 			// 
-			this.btnDoBackup.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnDoBackup.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnDoBackup.DefaultScheme = true;
 			this.btnDoBackup.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnDoBackup.Hint = "";
@@ -100,7 +100,7 @@ namespace syveZo
 			// 
 			// btnGetFolder
 			// 
-			this.btnGetFolder.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnGetFolder.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnGetFolder.DefaultScheme = true;
 			this.btnGetFolder.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnGetFolder.Hint = "";
@@ -145,7 +145,7 @@ namespace syveZo
 			// 
 			// btnDoRestore
 			// 
-			this.btnDoRestore.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnDoRestore.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnDoRestore.DefaultScheme = true;
 			this.btnDoRestore.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnDoRestore.Hint = "";
@@ -159,7 +159,7 @@ namespace syveZo
 			// 
 			// btnGetFile
 			// 
-			this.btnGetFile.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnGetFile.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnGetFile.DefaultScheme = true;
 			this.btnGetFile.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnGetFile.Hint = "";

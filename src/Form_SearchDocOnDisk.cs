@@ -55,7 +55,7 @@ namespace syveZo
 			// 
 			// btnStart
 			// 
-			this.btnStart.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnStart.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnStart.DefaultScheme = true;
 			this.btnStart.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnStart.Hint = "";
@@ -69,7 +69,7 @@ namespace syveZo
 			// 
 			// btnGetFolder
 			// 
-			this.btnGetFolder.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			this.btnGetFolder.BackColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			this.btnGetFolder.DefaultScheme = true;
 			this.btnGetFolder.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnGetFolder.Hint = "";
