@@ -141,8 +141,7 @@ public partial class Form_FileList : Form
     protected override void OnPaintBackground(PaintEventArgs e)
     {
         base.OnPaintBackground(e);
-        Rectangle clientRectangle = base.ClientRectangle;
-        if (clientRectangle.Width != 0 && base.ClientRectangle.Height != 0)
+        if (base.ClientRectangle.Width != 0 && base.ClientRectangle.Height != 0)
         {
             LinearGradientBrush brush = new LinearGradientBrush(base.ClientRectangle, Color.FromArgb(191, 219, 255), Color.White, LinearGradientMode.Vertical);
             e.Graphics.FillRectangle(brush, base.ClientRectangle);
@@ -426,8 +425,7 @@ public partial class Form_FileList : Form
                     this._DisplayGroupInfo("文件夹");
                     break;
             }
-            int count = this.m_alDocList.Count;
-            this._DispSearchResult(count);
+            this._DispSearchResult(this.m_alDocList.Count);
         }
     }
 
@@ -438,14 +436,12 @@ public partial class Form_FileList : Form
 
     private ListViewGroup _FindGroupByName(string groupName)
     {
-        int index = 0;
         foreach (ListViewGroup existingGroup in this.lvDocList.Groups)
         {
             if (existingGroup.Header == groupName)
             {
-                return this.lvDocList.Groups[index];
+                return existingGroup;
             }
-            index++;
         }
         ListViewGroup group = new ListViewGroup(groupName);
         this.lvDocList.Groups.Add(group);
@@ -469,7 +465,6 @@ public partial class Form_FileList : Form
     private void _DisplayDocList_GroupByDate()
     {
         this.lvDocList.Groups.Clear();
-        int nCount = 0;
         string strDate = "-";
         ListViewGroup group = null;
         foreach (DOC_LISTITEM docItem in this.m_alDocList)
@@ -479,7 +474,6 @@ public partial class Form_FileList : Form
             string[] items = new string[] { docItem.name, " ", docItem.path, " " };
             ListViewItem lvItem = new ListViewItem(items, this.GetImgIndex(docItem), group);
             this.lvDocList.Items.Add(lvItem);
-            nCount++;
         }
     }
 
@@ -492,7 +486,6 @@ public partial class Form_FileList : Form
             group = new ListViewGroup(OffiDoc_DataBox.LevelCaptions[index - 1]);
             this.lvDocList.Groups.Add(group);
         }
-        int nCount = 0;
         string groupName = "-";
         string strDate = "";
         foreach (DOC_LISTITEM docItem in this.m_alDocList)
@@ -503,14 +496,12 @@ public partial class Form_FileList : Form
             string[] items = new string[] { docItem.name, strDate, docItem.path, " " };
             ListViewItem lvItem = new ListViewItem(items, this.GetImgIndex(docItem), group);
             this.lvDocList.Items.Add(lvItem);
-            nCount++;
         }
     }
 
     private void _DisplayDocList_GroupByPath()
     {
         this.lvDocList.Groups.Clear();
-        int nCount = 0;
         string strDate = "-";
         ListViewGroup group = null;
         foreach (DOC_LISTITEM docItem in this.m_alDocList)
@@ -520,7 +511,6 @@ public partial class Form_FileList : Form
             string[] items = new string[] { docItem.name, strDate, " ", " " };
             ListViewItem lvItem = new ListViewItem(items, this.GetImgIndex(docItem), group);
             this.lvDocList.Items.Add(lvItem);
-            nCount++;
         }
     }
 
