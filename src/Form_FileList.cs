@@ -35,7 +35,7 @@ public partial class Form_FileList : Form
     private ToolStripMenuItem mi_DocType_powerPoint;
     private ColumnHeader colHeader_Path;
     private ContextMenuStrip mnsOperation;
-    private ToolStripMenuItem mnOpenFile;
+    private ToolStripMenuItem mnFileInfo;
     private ToolStripMenuItem miDeleteDoc;
     private ToolStripSeparator toolStripSeparator4;
     private ToolStripDropDownButton btnGroupBy;
@@ -153,10 +153,10 @@ public partial class Form_FileList : Form
     {
         int nInitGroupType = 0;
         int nSearchMode = 0;
-        bool bShowStarTreeFrame = false;
-        bool bShowCatalogTreeFrame = false;
-        bool bShowFileSearchFrame = false;
-        if (this.m_dp.GetUserSettings(ref nInitGroupType, ref bShowStarTreeFrame, ref bShowCatalogTreeFrame, ref bShowFileSearchFrame, ref nSearchMode))
+        bool bSelWord = false;
+        bool bSelExcel = false;
+        bool bSelPpt = false;
+        if (this.m_dp.GetUserSettings(ref nInitGroupType, ref bSelWord, ref bSelExcel, ref bSelPpt, ref nSearchMode))
         {
             this.mi_GroupBy_Date.Checked = 0 == nInitGroupType;
             this.mi_GroupBy_Level.Checked = 1 == nInitGroupType;
@@ -185,9 +185,9 @@ public partial class Form_FileList : Form
 
     private void WriteSettingToDB()
     {
-        bool bShowStarTreeFrame = true;
-        bool bShowCatalogTreeFrame = true;
-        bool bShowFileSearchFrame = true;
+        bool bSelWord = true;
+        bool bSelExcel = true;
+        bool bSelPpt = true;
         int nInitGroupType = 0;
         if (this.mi_GroupBy_Level.Checked)
         {
@@ -210,7 +210,7 @@ public partial class Form_FileList : Form
         {
             nSearchMode = 3;
         }
-        this.m_dp.SetUserSettings(nInitGroupType, bShowStarTreeFrame, bShowCatalogTreeFrame, bShowFileSearchFrame, nSearchMode);
+        this.m_dp.SetUserSettings(nInitGroupType, bSelWord, bSelExcel, bSelPpt, nSearchMode);
     }
 
     private void _UpdateDocTotalCount()
@@ -612,8 +612,8 @@ public partial class Form_FileList : Form
         if (this.lvDocList.SelectedIndices.Count > 0)
         {
             int index = this.lvDocList.SelectedIndices[0];
-            string setFileName = this.m_alDocList[index].path + @"\" + this.m_alDocList[index].name;
-            object fileName = setFileName;
+            string filePath = this.m_alDocList[index].path + @"\" + this.m_alDocList[index].name;
+            object fileName = filePath;
             object missing = System.Reflection.Missing.Value;
             object readOnly = true;
             switch (this.m_alDocList[index].docType == this.m_DefaultDocType ? this.m_DefaultDocType : -1)
@@ -636,7 +636,7 @@ public partial class Form_FileList : Form
                     Microsoft.Office.Interop.Excel.Application excelApp = (Microsoft.Office.Interop.Excel.Application) this.m_Application;
                     try
                     {
-                        excelApp.Workbooks.Open(setFileName, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+                        excelApp.Workbooks.Open(filePath, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
                     }
                     catch (Exception)
                     {
@@ -649,7 +649,7 @@ public partial class Form_FileList : Form
                     Microsoft.Office.Interop.PowerPoint.Application pptApp = (Microsoft.Office.Interop.PowerPoint.Application) this.m_Application;
                     try
                     {
-                        pptApp.Presentations.Open(setFileName, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
+                        pptApp.Presentations.Open(filePath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
                     }
                     catch (Exception)
                     {
@@ -658,7 +658,7 @@ public partial class Form_FileList : Form
                     break;
                 }
                 default:
-                    if (2 == NativeAPI.ShellExecute(base.Handle, "Open", setFileName, "", this.m_alDocList[index].path, NativeAPI.ShowCommands.SW_SHOWNORMAL).ToInt32())
+                    if (2 == NativeAPI.ShellExecute(base.Handle, "Open", filePath, "", this.m_alDocList[index].path, NativeAPI.ShowCommands.SW_SHOWNORMAL).ToInt32())
                     {
                         MessageBox.Show("无法打开该文件。", OffiDoc_DataBox.MsgBox_Result, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -791,7 +791,7 @@ public partial class Form_FileList : Form
         this.OpenCurrentFile();
     }
 
-    private void mnOpenFile_Click(object sender, EventArgs e)
+    private void mnFileInfo_Click(object sender, EventArgs e)
     {
         this.ShowFileInfo();
     }
@@ -1133,7 +1133,7 @@ public partial class Form_FileList : Form
         this.mmStar = new ToolStripMenuItem();
         this.miDeleteDoc = new ToolStripMenuItem();
         this.toolStripSeparator4 = new ToolStripSeparator();
-        this.mnOpenFile = new ToolStripMenuItem();
+        this.mnFileInfo = new ToolStripMenuItem();
         this.toolStripSeparator3 = new ToolStripSeparator();
         this.tscbxCatalog = new ToolStripComboBox();
         this.toolStripSeparator7 = new ToolStripSeparator();
@@ -1226,7 +1226,7 @@ public partial class Form_FileList : Form
         this.tipDocOperations.IsBalloon = true;
         this.tipDocOperations.ToolTipIcon = ToolTipIcon.Info;
         this.tipDocOperations.ToolTipTitle = "文档操作";
-        this.mnsOperation.Items.AddRange(new ToolStripItem[] { this.mmOpenThis, this.mmStar, this.miDeleteDoc, this.toolStripSeparator4, this.mnOpenFile, this.toolStripSeparator3, this.tscbxCatalog, this.toolStripSeparator7, this.miDigest });
+        this.mnsOperation.Items.AddRange(new ToolStripItem[] { this.mmOpenThis, this.mmStar, this.miDeleteDoc, this.toolStripSeparator4, this.mnFileInfo, this.toolStripSeparator3, this.tscbxCatalog, this.toolStripSeparator7, this.miDigest });
         this.mnsOperation.Name = "mnsOperation";
         this.mnsOperation.Size = new Size(182, 155);
         this.mnsOperation.Opening += new CancelEventHandler(this.mnsOperation_Opening);
@@ -1248,11 +1248,11 @@ public partial class Form_FileList : Form
         this.miDeleteDoc.Click += new EventHandler(this.miDeleteDoc_Click);
         this.toolStripSeparator4.Name = "toolStripSeparator4";
         this.toolStripSeparator4.Size = new Size(178, 6);
-        this.mnOpenFile.Image = (Image) resources.GetObject("mnOpenFile.Image");
-        this.mnOpenFile.Name = "mnOpenFile";
-        this.mnOpenFile.Size = new Size(181, 22);
-        this.mnOpenFile.Text = "文档属性";
-        this.mnOpenFile.Click += new EventHandler(this.mnOpenFile_Click);
+        this.mnFileInfo.Image = (Image) resources.GetObject("mnFileInfo.Image");
+        this.mnFileInfo.Name = "mnFileInfo";
+        this.mnFileInfo.Size = new Size(181, 22);
+        this.mnFileInfo.Text = "文档属性";
+        this.mnFileInfo.Click += new EventHandler(this.mnFileInfo_Click);
         this.toolStripSeparator3.Name = "toolStripSeparator3";
         this.toolStripSeparator3.Size = new Size(178, 6);
         this.tscbxCatalog.AutoSize = false;

@@ -364,7 +364,7 @@ namespace syveZo
       SQLiteDataReader sqliteDR = this.SqlExecReader(strSql);
       if (null == sqliteDR) return null;
 
-      List<DOC_LISTITEM> lsDocId = new List<DOC_LISTITEM>();
+      List<DOC_LISTITEM> lsDocList = new List<DOC_LISTITEM>();
 
       if (sqliteDR.Read())
       {
@@ -380,14 +380,14 @@ namespace syveZo
           docItem.docType = sqliteDR.GetInt32(5);
           docItem.catalogNumber = sqliteDR.GetString(6);
 
-          lsDocId.Add(docItem);
+          lsDocList.Add(docItem);
 
         } while (sqliteDR.Read());
       }
 
       sqliteDR.Close();
 
-      return lsDocId;
+      return lsDocList;
     }
 
     /// <summary>

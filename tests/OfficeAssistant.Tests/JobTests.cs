@@ -271,7 +271,7 @@ namespace OfficeAssistant.Tests
             Get<RadioButton>(list, "rtb_Search_Date_Today").Checked = true;
             Select(list, "info.doc");
             string info = null;
-            Modal(() => Fire(list, "mnOpenFile_Click"), f => { info = Get<TextBox>(f, "tbxInfo").Text; f.Close(); });
+            Modal(() => Fire(list, "mnFileInfo_Click"), f => { info = Get<TextBox>(f, "tbxInfo").Text; f.Close(); });
             Assert.Contains("分类目录：总目录\\工作\\项目\\", info);
             Assert.Contains("存在，5 字节", info);
             list.Close();
