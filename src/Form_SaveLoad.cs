@@ -277,8 +277,5 @@ namespace syveZo
 				}
 			}
 		}
-
-		
-		internal static int PRIMARY = 0;
 	}
 }
