@@ -9,7 +9,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace OfficeAssistant.Tests
 {
-    /// <summary>One test a job (J1 to J21), each run as the program joins its parts.</summary>
+    /// <summary>One test a job, each run as the program joins its parts.</summary>
     public class JobTests
     {
         public JobTests()
@@ -33,7 +33,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J1_Command_OnEmptyIndex_OffersToBuildIt_ThenOpensTheWindowForTheHostsType()
+        public void Command_OnEmptyIndex_OffersToBuildIt_ThenOpensTheWindowForTheHostsType()
         {
             var excel = new Microsoft.Office.Interop.Excel.Application();
             bool[] typesShown = null;
@@ -50,7 +50,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J2_DocumentOpenedInOffice_IsRecordedOnce_AndRefreshed()
+        public void DocumentOpenedInOffice_IsRecordedOnce_AndRefreshed()
         {
             var word = new Word.Application();
             Connect addIn = Load(word);
@@ -72,7 +72,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J3_BuildIndex_RefusesAnEmptyFolder_ThenRecordsTheFoldersDocuments()
+        public void BuildIndex_RefusesAnEmptyFolder_ThenRecordsTheFoldersDocuments()
         {
             Seed("seed.doc");
             string folder = NewFolder(), sub = Path.Combine(folder, "sub");
@@ -99,7 +99,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J4_SearchByName_FindsPartOfTheName_AndIgnoresEmptyAndPlaceholder()
+        public void SearchByName_FindsPartOfTheName_AndIgnoresEmptyAndPlaceholder()
         {
             Seed("report2009.doc");
             Seed("plan.doc");
@@ -119,7 +119,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J5_StarredDocuments_AreShown()
+        public void StarredDocuments_AreShown()
         {
             Seed("plain.doc");
             Dp.UpdateDocLevel(Seed("star.doc").id, 1);
@@ -130,7 +130,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J6_BrowseByDate_EachWindowHoldsItsDays()
+        public void BrowseByDate_EachWindowHoldsItsDays()
         {
             foreach (int days in new[] { 0, 1, 3, 4, 7, 8, 30, 31 })
                 Seed("d" + days + ".doc", 0, DateTime.Today.AddDays(-days).AddHours(12));
@@ -148,7 +148,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J7_BrowseMonthOrYear_OfAChosenYear()
+        public void BrowseMonthOrYear_OfAChosenYear()
         {
             Seed("march.doc", 0, new DateTime(2009, 3, 31, 23, 0, 0));
             Seed("november.doc", 0, new DateTime(2009, 11, 1));
@@ -165,7 +165,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J8_GroupBy_DateStarOrFolder()
+        public void GroupBy_DateStarOrFolder()
         {
             Dp.UpdateDocLevel(Seed("star.doc").id, 1);
             Form_FileList list = OpenList();
@@ -182,7 +182,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J9_TypeFilter_AddsTypes_AndFallsBackToTheHostsTypeWhenNoneIsLeft()
+        public void TypeFilter_AddsTypes_AndFallsBackToTheHostsTypeWhenNoneIsLeft()
         {
             Seed("w.doc", 0);
             Seed("x.xls", 1);
@@ -201,7 +201,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J10_Open_OpensTheDocumentInTheHost_OrSaysItCannot()
+        public void Open_OpensTheDocumentInTheHost_OrSaysItCannot()
         {
             Seed("open.doc");
             Seed("gone.doc");
@@ -226,7 +226,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J11_Star_TogglesTheLevel()
+        public void Star_TogglesTheLevel()
         {
             int id = Seed("doc.doc").id;
             Form_FileList list = OpenList();
@@ -241,7 +241,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J12_Delete_RecordOnly_RecordAndFile_OrCancel()
+        public void Delete_RecordOnly_RecordAndFile_OrCancel()
         {
             foreach (string name in new[] { "keep.doc", "index.doc", "both.doc" }) Seed(name);
             Directory.CreateDirectory(Path.Combine(Docs, "locked.doc")); // access to it as a file is denied
@@ -262,7 +262,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J13_Properties_ShowTheCatalogsFullPathAndTheFileOnDisk()
+        public void Properties_ShowTheCatalogsFullPathAndTheFileOnDisk()
         {
             int id = Seed("info.doc", 0, null, "12345").id;
             string work = Dp.AddCatalog("00", "工作");
@@ -278,7 +278,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J14_Digest_ShowsTheTextOfAWordDocument_AndRefusesOtherTypes()
+        public void Digest_ShowsTheTextOfAWordDocument_AndRefusesOtherTypes()
         {
             byte[] unicode = System.Text.Encoding.Unicode.GetBytes("年度报告草稿");
             byte[] ascii = System.Text.Encoding.ASCII.GetBytes("Annual report");
@@ -305,7 +305,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J15_CatalogTree_ListsAddsRenamesAndDeletes_AndRefusesWhatItMustNot()
+        public void CatalogTree_ListsAddsRenamesAndDeletes_AndRefusesWhatItMustNot()
         {
             int id = Seed("filed.doc").id;
             Seed("loose.doc");
@@ -341,7 +341,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J16_MoveIntoACatalog_FromTheContextMenusList()
+        public void MoveIntoACatalog_FromTheContextMenusList()
         {
             int id = Seed("move.doc").id;
             string work = Dp.AddCatalog("00", "工作");
@@ -367,7 +367,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J17_Backup_ThenRestore_GivesBackTheSavedIndex()
+        public void Backup_ThenRestore_GivesBackTheSavedIndex()
         {
             Seed("saved.doc");
             string folder = NewFolder();
@@ -398,7 +398,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J18_GroupingAndSearchMode_AreKeptToTheNextRun()
+        public void GroupingAndSearchMode_AreKeptToTheNextRun()
         {
             Seed("a.doc");
             Form_FileList list = OpenList();
@@ -413,7 +413,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J19_About_NamesTheProductVersionAndButtons()
+        public void About_NamesTheProductVersionAndButtons()
         {
             Seed("a.doc");
             Form_FileList list = OpenList();
@@ -425,7 +425,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J20_Explorer_OpensTheFileManager_AndMinimisesTheWindow()
+        public void Explorer_OpensTheFileManager_AndMinimisesTheWindow()
         {
             Seed("a.doc");
             Form_FileList list = OpenList();
@@ -436,7 +436,7 @@ namespace OfficeAssistant.Tests
         }
 
         [Fact]
-        public void J21_Trial_RefusesTheWindowOnceItsSixtyDaysAreOver()
+        public void Trial_RefusesTheWindowOnceItsSixtyDaysAreOver()
         {
             Seed("a.doc");
             Connect addIn = Load(new Word.Application());
