@@ -94,6 +94,7 @@ namespace syveZo
 
       Form_FileList listForm = new Form_FileList(m_nDocType, m_pApplication);
       listForm.ShowDialog();
+      listForm.Dispose();
     }
   }
 }

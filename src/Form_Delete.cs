@@ -128,6 +128,7 @@ namespace syveZo
 		{
 			lblDocInfo.Text = "确定要删除这个文档吗？\n\n文档：" + tName + "\n位置：" + tPath;
 			this.ShowDialog();
+			this.Dispose();
 			return _DeleteInfo;
 		}
 

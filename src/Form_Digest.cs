@@ -110,6 +110,7 @@ namespace syveZo
 			this.Text = "内容片段 - " + Path.GetFileName(tFileName);
 			tbxDigest.Text = sbDigest.ToString();
 			this.ShowDialog();
+			this.Dispose();
 		}
 
 		private static void AddFragment(StringBuilder sbDigest, StringBuilder sbRun)

@@ -122,6 +122,7 @@ namespace syveZo
 				docItem.name, docItem.path, DocTypeCaptions[docItem.docType], OffiDoc_DataBox.LevelCaptions[docItem.level],
 				docItem.lastTime, dp.GetCatalogFullPath(docItem.catalogNumber), tOnDisk);
 			this.ShowDialog();
+			this.Dispose();
 		}
 	}
 }

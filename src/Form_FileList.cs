@@ -479,6 +479,7 @@ public partial class Form_FileList : Form
 
     private void _DisplayDocList_GroupByLevel()
     {
+        this.lvDocList.Groups.Clear();
         ListViewGroup group = null;
         int length = OffiDoc_DataBox.LevelCaptions.Length;
         for (int index = length; index > 0; index--)
@@ -518,6 +519,7 @@ public partial class Form_FileList : Form
     {
         Form_SearchDocOnDisk searchForm = new Form_SearchDocOnDisk();
         searchForm.ShowDialog();
+        searchForm.Dispose();
         this._UpdateDocTotalCount();
         this.DisplayDocList();
     }
@@ -901,6 +903,7 @@ public partial class Form_FileList : Form
         {
             Form_InputBox box = new Form_InputBox();
             string text = box.ShowIt("在 ‘" + parent.Text + "’ 下新建目录", "新目录");
+            box.Dispose();
             if ((text != null) && ("" != text))
             {
                 foreach (TreeNode childNode in parent.Nodes)
@@ -937,6 +940,7 @@ public partial class Form_FileList : Form
             {
                 Form_InputBox box = new Form_InputBox();
                 string text = box.ShowIt("在 ‘" + selectedNode.Parent.Text + "’ 下重命名目录", selectedNode.Text);
+                box.Dispose();
                 if ((text != null) && ("" != text))
                 {
                     foreach (TreeNode node in selectedNode.Parent.Nodes)
@@ -988,7 +992,9 @@ public partial class Form_FileList : Form
 
     private void tsbtnAbout_Click(object sender, EventArgs e)
     {
-        new Form_AboutHelp().ShowDialog();
+        Form_AboutHelp aboutForm = new Form_AboutHelp();
+        aboutForm.ShowDialog();
+        aboutForm.Dispose();
     }
 
     private void stbtnSearchByName_Click(object sender, EventArgs e)
@@ -1096,6 +1102,7 @@ public partial class Form_FileList : Form
         {
             this.DisplayDocList();
         }
+        saveLoadForm.Dispose();
     }
 
     private void Form_FileList_FormClosing(object sender, FormClosingEventArgs e)

@@ -158,6 +158,11 @@ namespace syveZo
 				MessageBox.Show("请先选择要搜索的文件夹。", OffiDoc_DataBox.MsgBox_Hint);
 				return;
 			}
+			if (!Directory.Exists(tFolderPath))
+			{
+				MessageBox.Show("找不到文件夹：" + tFolderPath, OffiDoc_DataBox.MsgBox_Error);
+				return;
+			}
 
 			this.Cursor = Cursors.WaitCursor;
 			int nCount = SearchFolder(tFolderPath);

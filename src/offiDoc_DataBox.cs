@@ -13,7 +13,7 @@ namespace syveZo
     /// <summary>
     /// 本地备份数据库文件名格式
     /// </summary>
-    public const string DatabaseSaveToFileNameFormat = @"\DocAssi{0:yyyyMMddhhmmss}.docbk";
+    public const string DatabaseSaveToFileNameFormat = @"\DocAssi{0:yyyyMMddHHmmss}.docbk";
 
     /// <summary>
     /// 数据库默认密码

@@ -33,8 +33,8 @@ namespace syveZo
       if (null == m_pInstance)
       {
         m_pInstance = new OffiDoc_DataProvider();
-        m_pInstance.ConnectTo();
-        m_pInstance.SysPrepare();
+        if (m_pInstance.ConnectTo())
+          m_pInstance.SysPrepare();
       }
 
       return m_pInstance;
@@ -66,8 +66,10 @@ namespace syveZo
           m_pDbConn.Open();
         }
 
-        SQLiteCommand sqliteCmd = new SQLiteCommand(strSql, m_pDbConn);
-        return sqliteCmd.ExecuteReader();
+        using (SQLiteCommand sqliteCmd = new SQLiteCommand(strSql, m_pDbConn))
+        {
+          return sqliteCmd.ExecuteReader();
+        }
       }
       catch (Exception ex)
       {
@@ -126,6 +128,7 @@ namespace syveZo
       }
 
       m_strDbPath = (String)rootKey.GetValue("Path") + OffiDoc_DataBox.DatabaseFileName;
+      rootKey.Close();
       m_pDbConn = new SQLiteConnection();
       m_pDbConn.SetPassword(OffiDoc_DataBox.DbPassword);
       m_pDbConn.ConnectionString = "Data Source=" + m_strDbPath;
@@ -136,6 +139,7 @@ namespace syveZo
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message, OffiDoc_DataBox.MsgBox_Error);
+        return false;
       }
 
       return true;
@@ -195,6 +199,7 @@ namespace syveZo
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message, OffiDoc_DataBox.MsgBox_Error);
+        return false;
       }
 
       return true;

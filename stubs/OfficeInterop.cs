@@ -1,6 +1,6 @@
 // Stand-in for the Office 2003 host: Word, Excel and PowerPoint with the names of Office's interop assemblies.
-// Opening a file checks that it is there, as Office does, and raises the application's open event with the
-// opened document; nothing is shown or edited.
+// Opening a file checks that it is there and, as Office does, fails with a COMException when it is not; else it
+// raises the application's open event with the opened document; nothing is shown or edited.
 using System;
 using System.IO;
 
@@ -20,7 +20,7 @@ namespace Microsoft.Office.Interop
 		internal static T Open<T>(string fileName, Action<T> openEvent) where T : OpenedFile, new()
 		{
 			if (!File.Exists(fileName))
-				throw new FileNotFoundException("找不到文件。", fileName);
+				throw new System.Runtime.InteropServices.COMException("找不到文件。");
 			string fullName = System.IO.Path.GetFullPath(fileName);
 			T doc = new T { Path = System.IO.Path.GetDirectoryName(fullName), Name = System.IO.Path.GetFileName(fullName) };
 			openEvent(doc);

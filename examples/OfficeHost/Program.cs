@@ -62,7 +62,7 @@ static class Program
 			{
 				open(args[i]);
 			}
-			catch (FileNotFoundException ex)
+			catch (System.Runtime.InteropServices.COMException ex)
 			{
 				Console.Error.WriteLine(ex.Message + " " + args[i]);
 			}

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using syveZo;
 using Xunit;
 using static OfficeAssistant.Tests.Env;
@@ -37,16 +39,19 @@ namespace OfficeAssistant.Tests
         {
             var excel = new Microsoft.Office.Interop.Excel.Application();
             bool[] typesShown = null;
+            Form window = null;
             var said = Modal(() => Load(excel).ShowDocList(),
                 Answer(DialogResult.No), Answer(DialogResult.OK),
                 f =>
                 {
+                    window = f;
                     typesShown = new[] { "mi_DocType_Word", "mi_DocType_Excel", "mi_DocType_powerPoint" }.Select(m => Get<ToolStripMenuItem>(f, m).Checked).ToArray();
                     f.Close();
                 });
             Assert.Contains("是否现在就执行一次扫描", said[0]);
             Assert.Contains("建立文档记录", said[1]);
             Assert.Equal(new[] { false, true, false }, typesShown);
+            Assert.True(window.IsDisposed);
         }
 
         [Fact]
@@ -69,6 +74,26 @@ namespace OfficeAssistant.Tests
             File.WriteAllText(Path.Combine(Docs, "later.doc"), "x");
             OpenInWord(word, Path.Combine(Docs, "later.doc"));
             Assert.Empty(Dp.GetDocList_FuzzyName("later"));
+
+            // an index that cannot be opened is reported, and the document still opens
+            FieldInfo instance = typeof(OffiDoc_DataProvider).GetField("m_pInstance", BindingFlags.NonPublic | BindingFlags.Static);
+            RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Office\11.0\Word\InstallRoot");
+            key.SetValue("Path", Path.Combine(Root, "gone") + Path.DirectorySeparatorChar);
+            instance.SetValue(null, null);
+            try
+            {
+                Load(word);
+                Assert.Contains("unable to open", Modal(() => OpenInWord(word, file))[0]);
+                bool connected = true;
+                Modal(() => connected = OffiDoc_DataProvider.GetInstance().ConnectTo());
+                Assert.False(connected);
+            }
+            finally
+            {
+                key.SetValue("Path", Root + Path.DirectorySeparatorChar);
+                key.Close();
+                instance.SetValue(null, Dp);
+            }
         }
 
         [Fact]
@@ -81,16 +106,22 @@ namespace OfficeAssistant.Tests
             File.WriteAllText(Path.Combine(sub, "c.ppt"), "x");
             Form_FileList list = OpenList();
             string result = null;
+            Form window = null;
             var said = Modal(() => Fire(list, "btnBuildDocList_Click"), f =>
             {
+                window = f;
+                Click(f, "btnStart");
+                Get<TextBox>(f, "tbxFolder").Text = Path.Combine(folder, "gone");
                 Click(f, "btnStart");
                 Get<TextBox>(f, "tbxFolder").Text = folder;
                 Click(f, "btnStart");
                 result = Get<Label>(f, "lblResult").Text;
                 f.Close();
-            }, Answer(DialogResult.OK));
+            }, Answer(DialogResult.OK), Answer(DialogResult.OK));
             list.Close();
             Assert.Equal("请先选择要搜索的文件夹。", said[1]);
+            Assert.Equal("找不到文件夹：" + Path.Combine(folder, "gone"), said[2]);
+            Assert.True(window.IsDisposed);
             Assert.Equal(0, Call(new Form_SearchDocOnDisk(), "SearchFolder", folder + "\0")); // a character no path may hold: passed over
             Assert.Contains("3 个文档", result);
             Dp.SetDocTypeFilter(true, true, true);
@@ -171,7 +202,9 @@ namespace OfficeAssistant.Tests
             Form_FileList list = OpenList();
             Get<RadioButton>(list, "rtb_Search_Date_Today").Checked = true;
             Fire(list, "mi_GroupBy_Level_Click");
+            Fire(list, "mi_GroupBy_Level_Click");
             Assert.Equal("星标", List(list).Items[0].Group.Header);
+            Assert.Equal(OffiDoc_DataBox.LevelCaptions.Length, List(list).Groups.Count);
             Fire(list, "mi_GroupBy_Path_Click");
             Assert.Equal(Docs, List(list).Items[0].Group.Header);
             Fire(list, "mi_GroupBy_Date_Click");
@@ -248,11 +281,13 @@ namespace OfficeAssistant.Tests
             Dp.CheckDoc2(Docs, "locked.doc", 0, DateTime.Now);
             Form_FileList list = OpenList();
             Get<RadioButton>(list, "rtb_Search_Date_Today").Checked = true;
+            Form window = null;
             foreach (var choice in new[] { Tuple.Create("keep.doc", "btnCancel"), Tuple.Create("index.doc", "btnIndexOnly"), Tuple.Create("both.doc", "btnIndexAndFile"), Tuple.Create("locked.doc", "btnIndexAndFile") })
             {
                 Select(list, choice.Item1);
-                Modal(() => Fire(list, "miDeleteDoc_Click"), f => Click(f, choice.Item2));
+                Modal(() => Fire(list, "miDeleteDoc_Click"), f => { window = f; Click(f, choice.Item2); });
             }
+            Assert.True(window.IsDisposed);
             Assert.Equal("磁盘文件删除失败。", Status(list, "lblStatus_SysMsg"));
             Assert.Equal(new[] { "keep.doc", "locked.doc" }, Names(list));
             Assert.Equal(new[] { "keep.doc", "locked.doc" }, Dp.GetDocList_Catalog("00").Select(d => d.name).OrderBy(n => n).ToArray());
@@ -271,7 +306,9 @@ namespace OfficeAssistant.Tests
             Get<RadioButton>(list, "rtb_Search_Date_Today").Checked = true;
             Select(list, "info.doc");
             string info = null;
-            Modal(() => Fire(list, "mnFileInfo_Click"), f => { info = Get<TextBox>(f, "tbxInfo").Text; f.Close(); });
+            Form window = null;
+            Modal(() => Fire(list, "mnFileInfo_Click"), f => { window = f; info = Get<TextBox>(f, "tbxInfo").Text; f.Close(); });
+            Assert.True(window.IsDisposed);
             Assert.Contains("分类目录：总目录\\工作\\项目\\", info);
             Assert.Contains("存在，5 字节", info);
             list.Close();
@@ -290,7 +327,9 @@ namespace OfficeAssistant.Tests
             Get<RadioButton>(list, "rtb_Search_Date_Today").Checked = true;
             Select(list, "text.doc");
             string digest = null;
-            Modal(() => Fire(list, "miDigest_Click"), f => { digest = Get<TextBox>(f, "tbxDigest").Text; f.Close(); });
+            Form window = null;
+            Modal(() => Fire(list, "miDigest_Click"), f => { window = f; digest = Get<TextBox>(f, "tbxDigest").Text; f.Close(); });
+            Assert.True(window.IsDisposed);
             Assert.Contains("年度报告草稿", digest);
             Assert.Contains("Annual report", digest);
             Select(list, "sheet.xls");
@@ -299,9 +338,11 @@ namespace OfficeAssistant.Tests
             Assert.Contains("找不到文档", Modal(() => new Form_Digest().ShowIt(Path.Combine(Docs, "none.doc")), Answer(DialogResult.OK))[0]);
         }
 
+        private static Form s_inputBox;
+
         private static Action<Form> Input(string text)
         {
-            return f => { Get<TextBox>(f, "tbxInput").Text = text; Click(f, "btnOK"); };
+            return f => { s_inputBox = f; Get<TextBox>(f, "tbxInput").Text = text; Click(f, "btnOK"); };
         }
 
         [Fact]
@@ -317,6 +358,7 @@ namespace OfficeAssistant.Tests
             Modal(() => Fire(list, "miAddCatalog_Click"), Input("工作"));
             TreeNode work = root.Nodes[0];
             Assert.Equal("0001", work.Tag);
+            Assert.True(s_inputBox.IsDisposed);
             Assert.Contains("已有名为 ‘工作’", Modal(() => Fire(list, "miAddCatalog_Click"), Input("工作"), Answer(DialogResult.OK))[1]);
             Assert.Equal(new[] { "总目录不能重命名。" }, Modal(() => Fire(list, "miRenameCatalog_Click"), Answer(DialogResult.OK)));
             Assert.Equal(new[] { "总目录不能删除。" }, Modal(() => Fire(list, "miDeleteCatalog_Click"), Answer(DialogResult.OK)));
@@ -324,6 +366,7 @@ namespace OfficeAssistant.Tests
             tree.SelectedNode = work;
             Modal(() => Fire(list, "miRenameCatalog_Click"), Input("项目"));
             Assert.Equal("项目", work.Text);
+            Assert.True(s_inputBox.IsDisposed);
             Assert.Equal("项目", Dp.GetSubCatalogs("00").Single().Caption);
             Dp.UpdateDocCatalog(id, "0001");
             tree.SelectedNode = root;
@@ -379,9 +422,12 @@ namespace OfficeAssistant.Tests
             Form_FileList list = OpenList();
             Get<RadioButton>(list, "rtb_Search_Date_Today").Checked = true;
             Assert.Equal(new[] { "after.doc", "saved.doc" }, Names(list));
+            Form window = null;
             said = Modal(() => Fire(list, "tsbtnSaveLoad_Click"),
-                f => { Get<TextBox>(f, "tbxFile").Text = backup; Click(f, "btnDoRestore"); }, Answer(DialogResult.OK));
+                f => { window = f; Get<TextBox>(f, "tbxFile").Text = backup; Click(f, "btnDoRestore"); }, Answer(DialogResult.OK));
             Assert.Equal("还原成功！", said[1]);
+            Assert.True(window.IsDisposed);
+            Assert.Equal(@"\DocAssi20261212150405.docbk", String.Format(OffiDoc_DataBox.DatabaseSaveToFileNameFormat, new DateTime(2026, 12, 12, 15, 4, 5)));
             Assert.Equal(new[] { "saved.doc" }, Names(list));
             list.Close();
 
@@ -418,7 +464,9 @@ namespace OfficeAssistant.Tests
             Seed("a.doc");
             Form_FileList list = OpenList();
             string text = null;
-            Modal(() => Fire(list, "tsbtnAbout_Click"), f => { text = Get<Label>(f, "lblProduct").Text + Get<Label>(f, "lblHelp").Text; Click(f, "btnOK"); });
+            Form window = null;
+            Modal(() => Fire(list, "tsbtnAbout_Click"), f => { window = f; text = Get<Label>(f, "lblProduct").Text + Get<Label>(f, "lblHelp").Text; Click(f, "btnOK"); });
+            Assert.True(window.IsDisposed);
             Assert.Contains("Office文档管理员  v2.6", text);
             Assert.Contains("建立文档索引库", text);
             list.Close();
