@@ -903,7 +903,6 @@ public partial class Form_FileList : Form
         {
             Form_InputBox box = new Form_InputBox();
             string text = box.ShowIt("在 ‘" + parent.Text + "’ 下新建目录", "新目录");
-            box.Dispose();
             if ((text != null) && ("" != text))
             {
                 foreach (TreeNode childNode in parent.Nodes)
@@ -940,7 +939,6 @@ public partial class Form_FileList : Form
             {
                 Form_InputBox box = new Form_InputBox();
                 string text = box.ShowIt("在 ‘" + selectedNode.Parent.Text + "’ 下重命名目录", selectedNode.Text);
-                box.Dispose();
                 if ((text != null) && ("" != text))
                 {
                     foreach (TreeNode node in selectedNode.Parent.Nodes)

@@ -105,10 +105,12 @@ namespace syveZo
 			this.Text = tTitle;
 			tbxInput.Text = tText;
 			tbxInput.SelectAll();
-			if (DialogResult.OK != this.ShowDialog())
-				return null;
+			string text = null;
+			if (DialogResult.OK == this.ShowDialog())
+				text = tbxInput.Text.Trim();
 
-			return tbxInput.Text.Trim();
+			this.Dispose();
+			return text;
 		}
 	}
 }
